@@ -1,0 +1,431 @@
+using System;
+using System.IO.Ports;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using Analog1.My;
+
+namespace Analog1
+{
+	internal static class Module1_Read_Write
+	{
+		
+		public static bool MIMACLEAR = false;
+
+		public static string NUMtoHEX(int num)
+		{
+			string NUMtoHEX;
+			if (num < 16)
+			{
+				NUMtoHEX = $"0{num:X}".Replace(" ", "");
+			}
+			else
+			{
+				NUMtoHEX = $"{num:X}".Replace(" ", "");
+			}
+			return NUMtoHEX;
+		}
+
+		
+		public static bool ReadBeginL = false;
+
+		public static void ReadToLoad()
+		{
+			ReadBeginL = true;
+			int i;
+			string RXFQ;
+			string TXFQ;
+			string DOWN_HIGH;
+			string UP_LOW;
+			float RXFQ_REAL;
+			int j;
+			int k;
+			int rowMax = My.MyProject.Forms.Form1.DGV.Rows.Count - 1;
+			for (i = 0; i <= rowMax; i++)
+			{
+				RXFQ = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 6]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 4]);
+				TXFQ = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 11]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 10]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 9]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 5, 8]);
+				if ((Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 2) / 2 != 0)
+				{
+					if (Operators.CompareString(RXFQ, "FFFFFFFF", TextCompare: false) == 0 | Operators.CompareString(RXFQ, "00000000", TextCompare: false) == 0)
+					{
+						My.MyProject.Forms.Form1.DGV[1, i].Value = null;
+					}
+					else
+					{
+						RXFQ_REAL = (float)(Conversion.Val(RXFQ) / 1E+05);
+						if (!(Module1_Setting.RXFQMin < RXFQ_REAL & RXFQ_REAL < Module1_Setting.RXFQMax))
+						{
+							k = Module1_Setting.Com1Max - 1;
+							for (j = 0; j <= k; j++)
+							{
+								My.MyProject.Forms.Form1.ComboBox1.SelectedIndex = j;
+								if (-(Module1_Setting.RXFQMin < Conversion.Val(RXFQ) / 1E+05 ? 1 : 0) < Module1_Setting.RXFQMax)
+								{
+									break;
+								}
+							}
+						}
+						My.MyProject.Forms.Form1.DGV[1, i].Value = Strings.Format(Conversion.Val(RXFQ) / 1E+05, "000.00000");
+					}
+					if (Operators.CompareString(TXFQ, "FFFFFFFF", TextCompare: false) == 0 | Operators.CompareString(TXFQ, "00000000", TextCompare: false) == 0)
+					{
+						My.MyProject.Forms.Form1.DGV[3, i].Value = null;
+					}
+					else
+					{
+						My.MyProject.Forms.Form1.DGV[3, i].Value = Strings.Format(Conversion.Val(TXFQ) / 1E+05, "000.00000");
+					}
+				}
+				else
+				{
+					if (Operators.CompareString(RXFQ, "FFFFFFFF", TextCompare: false) == 0)
+					{
+						My.MyProject.Forms.Form1.DGV[1, i].Value = null;
+					}
+					else
+					{
+						RXFQ = "&H" + RXFQ;
+						try
+						{
+							My.MyProject.Forms.Form1.DGV[1, i].Value = Strings.Format(Conversions.ToInteger(RXFQ) / 1E+05, "000.00000");
+						}
+						catch (Exception projectError)
+						{
+							ProjectData.SetProjectError(projectError);
+							My.MyProject.Forms.Form1.DGV[1, i].Value = "";
+							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 7] = 255;
+							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 8] = 255;
+							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 9] = 255;
+							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 10] = 255;
+							ProjectData.ClearProjectError();
+							continue;
+						}
+					}
+					My.MyProject.Forms.Form1.DGV[3, i].Value = My.MyProject.Forms.Form1.DGV[1, i].Value;
+				}
+				if (My.MyProject.Forms.Form1.DGV[1, i].Value != null)
+				{
+					if ((Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 2) / 2 != 0)
+					{
+						DOWN_HIGH = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 4]);
+						UP_LOW = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 6]);
+						if (Operators.CompareString(DOWN_HIGH, "FFFF", TextCompare: false) == 0)
+						{
+							My.MyProject.Forms.Form1.DGV[2, i].Value = "OFF";
+						}
+						else
+						{
+							if (Operators.CompareString(Strings.Left(DOWN_HIGH, 1), "0", TextCompare: false) == 0)
+							{
+								DOWN_HIGH = Strings.Format(Conversion.Val(DOWN_HIGH) / 10.0, "0.0");
+							}
+							else if (Operators.CompareString(Strings.Left(DOWN_HIGH, 1), "8", TextCompare: false) == 0)
+							{
+								DOWN_HIGH = ("D" + Strings.Mid(DOWN_HIGH, 2, 3) + "N").Replace(" ", "");
+							}
+							else if (Operators.CompareString(Strings.Left(DOWN_HIGH, 1), "C", TextCompare: false) == 0)
+							{
+								DOWN_HIGH = ("D" + Strings.Mid(DOWN_HIGH, 2, 3) + "I").Replace(" ", "");
+							}
+							else
+							{
+								DOWN_HIGH = Strings.Format(Conversion.Val(DOWN_HIGH) / 10.0, "0.0");
+							}
+							My.MyProject.Forms.Form1.DGV[2, i].Value = DOWN_HIGH;
+						}
+						if (Operators.CompareString(UP_LOW, "FFFF", TextCompare: false) == 0)
+						{
+							My.MyProject.Forms.Form1.DGV[4, i].Value = "OFF";
+						}
+						else
+						{
+							if (Operators.CompareString(Strings.Left(UP_LOW, 1), "0", TextCompare: false) == 0)
+							{
+								UP_LOW = Strings.Format(Conversion.Val(UP_LOW) / 10.0, "0.0");
+							}
+							else if (Operators.CompareString(Strings.Left(UP_LOW, 1), "8", TextCompare: false) == 0)
+							{
+								UP_LOW = ("D" + Strings.Mid(UP_LOW, 2, 3) + "N").Replace(" ", "");
+							}
+							else if (Operators.CompareString(Strings.Left(UP_LOW, 1), "C", TextCompare: false) == 0)
+							{
+								UP_LOW = ("D" + Strings.Mid(UP_LOW, 2, 3) + "I").Replace(" ", "");
+							}
+							else
+							{
+								UP_LOW = Strings.Format(Conversion.Val(UP_LOW) / 10.0, "0.0");
+							}
+							My.MyProject.Forms.Form1.DGV[4, i].Value = UP_LOW;
+						}
+					}
+					else
+					{
+						if (Module1_Setting.LangFlag)
+						{
+							My.MyProject.Forms.Form1.DGV[2, i].Value = "加密";
+							My.MyProject.Forms.Form1.DGV[4, i].Value = "加密";
+						}
+						else
+						{
+							My.MyProject.Forms.Form1.DGV[2, i].Value = "Encrypted";
+							My.MyProject.Forms.Form1.DGV[4, i].Value = "Encrypted";
+						}
+					}
+					My.MyProject.Forms.Form1.DGV[5, i].Value = My.MyProject.Forms.Form1.Column6.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 0x10) / 16];
+					My.MyProject.Forms.Form1.DGV[6, i].Value = My.MyProject.Forms.Form1.Column7.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 8) / 8];
+					My.MyProject.Forms.Form1.DGV[7, i].Value = My.MyProject.Forms.Form1.Column8.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 4) / 4];
+					My.MyProject.Forms.Form1.DGV[8, i].Value = My.MyProject.Forms.Form1.Column9.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 1) / 1];
+					My.MyProject.Forms.Form1.DGV[9, i].Value = My.MyProject.Forms.Form1.Column10.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 0x20) / 32];
+					My.MyProject.Forms.Form1.DGV[10, i].Value = My.MyProject.Forms.Form1.Column11.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 0x40) / 64];
+					My.MyProject.Forms.Form1.DGV[11, i].Value = My.MyProject.Forms.Form1.Column12.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 0x80) / 128];
+					My.MyProject.Forms.Form1.DGV[12, i].Value = My.MyProject.Forms.Form1.Column13.Items[(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 2) / 2];
+				}
+			}
+			ReadBeginL = false;
+			Form1 form = My.MyProject.Forms.Form1;
+			form.CheckBox1.Checked = ((Module1_DataPublic.ReadData[125, 4] & 2) != 0);
+			form.CheckBox2.Checked = ((Module1_DataPublic.ReadData[125, 4] & 1) != 0);
+			form.CheckBox3.Checked = ((Module1_DataPublic.ReadData[125, 4] & 0x20) / 32 != 0);
+			form.CheckBox4.Checked = ((Module1_DataPublic.ReadData[125, 4] & 0x80) != 0);
+			RXFQ = NUMtoHEX(Module1_DataPublic.ReadData[126, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[126, 6]) + NUMtoHEX(Module1_DataPublic.ReadData[126, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[126, 4]);
+			if (Operators.CompareString(RXFQ, "FFFFFFFF", TextCompare: false) == 0 | Operators.CompareString(RXFQ, "00000000", TextCompare: false) == 0)
+			{
+				My.MyProject.Forms.Form1.TextBox4.Text = null;
+			}
+			else
+			{
+				My.MyProject.Forms.Form1.TextBox4.Text = Strings.Format(Conversion.Val(RXFQ) / 1E+05, "000.00000");
+			}
+			try
+			{
+				form.ComboBox8.SelectedIndex = (Module1_DataPublic.ReadData[125, 4] & 0xC) / 4;
+			}
+			catch (Exception projectError2)
+			{
+				ProjectData.SetProjectError(projectError2);
+				form.ComboBox8.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox7.SelectedIndex = (Module1_DataPublic.ReadData[125, 4] & 0x40) / 64;
+			}
+			catch (Exception projectError3)
+			{
+				ProjectData.SetProjectError(projectError3);
+				form.ComboBox7.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			if ((Module1_DataPublic.ReadData[125, 4] & 0x20) / 32 != 0)
+			{
+				form.ComboBox13.Enabled = true;
+				form.ComboBox13.Items.Clear();
+				form.ComboBox13.Items.Add(Module1_Setting.LangStr[1316]);
+				form.ComboBox13.Items.Add(Module1_Setting.LangStr[1317]);
+				form.ComboBox13.Items.Add(Module1_Setting.LangStr[1334]);
+			}
+			else
+			{
+				form.ComboBox13.Enabled = false;
+				form.ComboBox13.Items.Clear();
+				form.ComboBox13.Items.Add(Module1_Setting.LangStr[1316]);
+				form.ComboBox13.Items.Add(Module1_Setting.LangStr[1317]);
+			}
+			try
+			{
+				if ((Module1_DataPublic.ReadData[125, 4] & 0x10) / 16 == 1)
+				{
+					form.ComboBox13.SelectedIndex = 2;
+				}
+				else if (form.CheckBox3.Checked)
+				{
+					form.ComboBox13.SelectedIndex = Module1_DataPublic.ReadData[125, 10];
+				}
+				else if (Module1_DataPublic.ReadData[125, 6] / 2 != 0)
+				{
+					form.ComboBox13.SelectedIndex = 0;
+				}
+				else
+				{
+					form.ComboBox13.SelectedIndex = 1;
+				}
+			}
+			catch (Exception projectError4)
+			{
+				ProjectData.SetProjectError(projectError4);
+				form.ComboBox13.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox2.SelectedIndex = Module1_DataPublic.ReadData[125, 5];
+			}
+			catch (Exception projectError5)
+			{
+				ProjectData.SetProjectError(projectError5);
+				form.ComboBox2.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox3.SelectedIndex = Module1_DataPublic.ReadData[125, 7];
+			}
+			catch (Exception projectError6)
+			{
+				ProjectData.SetProjectError(projectError6);
+				form.ComboBox3.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox4.SelectedIndex = Module1_DataPublic.ReadData[125, 8];
+			}
+			catch (Exception projectError7)
+			{
+				ProjectData.SetProjectError(projectError7);
+				form.ComboBox4.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox5.SelectedIndex = Module1_DataPublic.ReadData[125, 11];
+			}
+			catch (Exception projectError8)
+			{
+				ProjectData.SetProjectError(projectError8);
+				form.ComboBox5.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox15.SelectedIndex = (Module1_DataPublic.ReadData[125, 4] & 0x80) / 128;
+			}
+			catch (Exception projectError9)
+			{
+				ProjectData.SetProjectError(projectError9);
+				form.ComboBox15.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox16.SelectedIndex = (Module1_DataPublic.ReadData[125, 4] & 0x10) / 16;
+			}
+			catch (Exception projectError10)
+			{
+				ProjectData.SetProjectError(projectError10);
+				form.ComboBox16.SelectedIndex = 0;
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox10.SelectedIndex = Module1_DataPublic.ReadData[125, 6];
+			}
+			catch (Exception projectError11)
+			{
+				ProjectData.SetProjectError(projectError11);
+				Module1_DataPublic.ReadData[125, 6] = 0;
+				form.ComboBox10.SelectedIndex = Module1_DataPublic.ReadData[125, 6];
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox9.SelectedIndex = Module1_DataPublic.ReadData[125, 9];
+			}
+			catch (Exception projectError12)
+			{
+				ProjectData.SetProjectError(projectError12);
+				Module1_DataPublic.ReadData[125, 9] = 0;
+				form.ComboBox9.SelectedIndex = Module1_DataPublic.ReadData[125, 9];
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				form.ComboBox12.SelectedIndex = Module1_DataPublic.ReadData[125, 9];
+			}
+			catch (Exception projectError13)
+			{
+				ProjectData.SetProjectError(projectError13);
+				Module1_DataPublic.ReadData[125, 9] = 0;
+				form.ComboBox12.SelectedIndex = Module1_DataPublic.ReadData[125, 9];
+				ProjectData.ClearProjectError();
+			}
+			form = null;
+		}
+
+		public static void WRITEMIMA()
+		{
+			if (Operators.CompareString(My.MyProject.Forms.Form1.TextBox2.Text, "", TextCompare: false) == 0)
+			{
+				return;
+			}
+			if (Operators.CompareString(My.MyProject.Forms.Form1.TextBox1.Text, My.MyProject.Forms.Form1.TextBox2.Text, TextCompare: false) == 0)
+			{
+				int num = 1;
+				do
+				{
+					Module1_DataPublic.ReadData[123, 3 + num] = 255;
+					num++;
+				}
+				while (num <= 8);
+				MIMACLEAR = true;
+			}
+			else
+			{
+				MIMACLEAR = false;
+				int num2 = Strings.Len(My.MyProject.Forms.Form1.TextBox2.Text);
+				checked
+				{
+					for (int i = 1; i <= num2; i++)
+					{
+						Module1_DataPublic.ReadData[123, 3 + i] = (byte)Module1_ZFile.MCodeWRITE(Strings.Mid(My.MyProject.Forms.Form1.TextBox2.Text, i, 1));
+					}
+					int num3 = Strings.Len(My.MyProject.Forms.Form1.TextBox2.Text) + 1;
+					for (int j = num3; j <= 8; j++)
+					{
+						Module1_DataPublic.ReadData[123, 3 + j] = 255;
+					}
+				}
+			}
+		}
+
+		public static void WriteCode()
+		{
+			if (Operators.CompareString(My.MyProject.Forms.Form1.TextBox4.Text, "", TextCompare: false) != 0)
+			{
+				if (My.MyProject.Forms.Form1.CheckBox4.Checked)
+				{
+					string text = Conversion.Str(Conversions.ToDouble(My.MyProject.Forms.Form1.TextBox4.Text) * 1E+05).Replace(" ", "");
+					Module1_DataPublic.ReadData[126, 4] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(text, 7, 2))));
+					Module1_DataPublic.ReadData[126, 5] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(text, 5, 2))));
+					Module1_DataPublic.ReadData[126, 6] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(text, 3, 2))));
+					Module1_DataPublic.ReadData[126, 7] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(text, 1, 2))));
+					int num = Strings.Len(My.MyProject.Forms.Form1.TextBox3.Text);
+					checked
+					{
+						for (int i = 1; i <= num; i++)
+						{
+							Module1_DataPublic.ReadData[126, 7 + i] = (byte)Module1_ZFile.MCodeWRITE(Strings.Mid(My.MyProject.Forms.Form1.TextBox3.Text, i, 1));
+						}
+					}
+				}
+				else
+				{
+					string text2 = Conversion.Str(Conversions.ToDouble(My.MyProject.Forms.Form1.TextBox4.Text) * 1E+05).Replace(" ", "");
+					Module1_DataPublic.ReadData[126, 4] = 255;
+					Module1_DataPublic.ReadData[126, 5] = 255;
+					Module1_DataPublic.ReadData[126, 6] = 255;
+					Module1_DataPublic.ReadData[126, 7] = 255;
+					int num2 = Strings.Len(My.MyProject.Forms.Form1.TextBox3.Text);
+					checked
+					{
+						for (int j = 1; j <= num2; j++)
+						{
+							Module1_DataPublic.ReadData[126, 7 + j] = byte.MaxValue;
+						}
+					}
+				}
+			}
+		}
+	}
+}
