@@ -33,6 +33,7 @@ namespace Analog1.Tests
 			Assert.True(form.Visible);
 			Assert.Equal(16, form.DGV.Rows.Count);
 			Assert.Equal("16", form.DGV[0, 15].Value);
+			Assert.Equal("136-174", form.ComboBox1.SelectedItem);
 			form.Close();
 			Assert.NotSame(form, MyProject.Forms.Form1);
 		}
@@ -52,7 +53,10 @@ namespace Analog1.Tests
 			Set(125, 0xAA, 3, 12, 4, 5, 6, 2, 7);
 			Set(126, 0x50, 0x12, 0x80, 0x43);
 			Form1 form = MyProject.Forms.Form1;
+			form.ComboBox1.SelectedIndex = 0;
 			Module1_Read_Write.ReadToLoad();
+			Assert.Equal("400-480", form.ComboBox1.SelectedItem);
+			Assert.Equal(new[] { 400f, 480f }, new[] { Module1_Setting.RXFQMin, Module1_Setting.RXFQMax });
 			Assert.Equal(new object[] { "146.52000", "88.5", "146.52000", "D023N", "ON", "OFF", "ON" }, new[] { 1, 2, 3, 4, 5, 6, 12 }.Select(c => form.DGV[c, 0].Value));
 			Assert.Equal(new object[] { "462.12500", "D754I", "OFF", "ON", "OFF", "ON" }, new[] { 1, 2, 4, 8, 10, 11 }.Select(c => form.DGV[c, 1].Value));
 			Assert.Null(form.DGV[1, 2].Value);

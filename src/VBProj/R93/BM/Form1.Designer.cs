@@ -89,7 +89,9 @@ namespace Analog1
 			this.FlowLayoutPanel1.Dock = DockStyle.Fill;
 			this.FlowLayoutPanel1.Name = "FlowLayoutPanel1";
 			this.ComboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.ComboBox1.Items.AddRange(new object[] { "136-174", "400-480" });
 			this.ComboBox1.Name = "ComboBox1";
+			this.ComboBox1.SelectedIndexChanged += new System.EventHandler(this.ComboBox1_SelectedIndexChanged);
 			this.ComboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.ComboBox2.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
 			this.ComboBox2.Name = "ComboBox2";

@@ -60,7 +60,7 @@ namespace Analog1
 							for (j = 0; j <= k; j++)
 							{
 								My.MyProject.Forms.Form1.ComboBox1.SelectedIndex = j;
-								if (-(Module1_Setting.RXFQMin < Conversion.Val(RXFQ) / 1E+05 ? 1 : 0) < Module1_Setting.RXFQMax)
+								if (Module1_Setting.RXFQMin < Conversion.Val(RXFQ) / 1E+05 & Conversion.Val(RXFQ) / 1E+05 < Module1_Setting.RXFQMax)
 								{
 									break;
 								}
