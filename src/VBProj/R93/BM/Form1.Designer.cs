@@ -26,6 +26,7 @@ namespace Analog1
 			this.ComboBox3 = new ComboBox();
 			this.ComboBox4 = new ComboBox();
 			this.ComboBox5 = new ComboBox();
+			this.ComboBox6 = new ComboBox();
 			this.ComboBox7 = new ComboBox();
 			this.ComboBox8 = new ComboBox();
 			this.ComboBox9 = new ComboBox();
@@ -42,6 +43,8 @@ namespace Analog1
 			this.TextBox2 = new TextBox();
 			this.TextBox3 = new TextBox();
 			this.TextBox4 = new TextBox();
+			this.Button1 = new Button();
+			this.Button2 = new Button();
 			((System.ComponentModel.ISupportInitialize)(this.DGV)).BeginInit();
 			this.FlowLayoutPanel1.SuspendLayout();
 			this.SuspendLayout();
@@ -85,7 +88,7 @@ namespace Analog1
 			this.Column13.HeaderText = "Column13";
 			this.Column13.Items.AddRange(new object[] { "OFF", "ON" });
 			this.Column13.Name = "Column13";
-			this.FlowLayoutPanel1.Controls.AddRange(new Control[] { this.ComboBox1, this.ComboBox2, this.ComboBox3, this.ComboBox4, this.ComboBox5, this.ComboBox7, this.ComboBox8, this.ComboBox9, this.ComboBox10, this.ComboBox12, this.ComboBox13, this.ComboBox15, this.ComboBox16, this.CheckBox1, this.CheckBox2, this.CheckBox3, this.CheckBox4, this.TextBox1, this.TextBox2, this.TextBox3, this.TextBox4 });
+			this.FlowLayoutPanel1.Controls.AddRange(new Control[] { this.ComboBox1, this.ComboBox2, this.ComboBox3, this.ComboBox4, this.ComboBox5, this.ComboBox6, this.ComboBox7, this.ComboBox8, this.ComboBox9, this.ComboBox10, this.ComboBox12, this.ComboBox13, this.ComboBox15, this.ComboBox16, this.CheckBox1, this.CheckBox2, this.CheckBox3, this.CheckBox4, this.TextBox1, this.TextBox2, this.TextBox3, this.TextBox4, this.Button1, this.Button2 });
 			this.FlowLayoutPanel1.Dock = DockStyle.Fill;
 			this.FlowLayoutPanel1.Name = "FlowLayoutPanel1";
 			this.ComboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -104,6 +107,7 @@ namespace Analog1
 			this.ComboBox5.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.ComboBox5.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
 			this.ComboBox5.Name = "ComboBox5";
+			this.ComboBox6.Name = "ComboBox6";
 			this.ComboBox7.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.ComboBox7.Items.AddRange(new object[] { "OFF", "ON" });
 			this.ComboBox7.Name = "ComboBox7";
@@ -145,6 +149,12 @@ namespace Analog1
 			this.TextBox2.Name = "TextBox2";
 			this.TextBox3.Name = "TextBox3";
 			this.TextBox4.Name = "TextBox4";
+			this.Button1.Name = "Button1";
+			this.Button1.Text = "Read";
+			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.Button2.Name = "Button2";
+			this.Button2.Text = "Write";
+			this.Button2.Click += new System.EventHandler(this.Button2_Click);
 			this.ClientSize = new System.Drawing.Size(1000, 520);
 			this.Controls.Add(this.FlowLayoutPanel1);
 			this.Controls.Add(this.DGV);
@@ -176,6 +186,7 @@ namespace Analog1
 		internal ComboBox ComboBox3;
 		internal ComboBox ComboBox4;
 		internal ComboBox ComboBox5;
+		internal ComboBox ComboBox6;
 		internal ComboBox ComboBox7;
 		internal ComboBox ComboBox8;
 		internal ComboBox ComboBox9;
@@ -192,5 +203,7 @@ namespace Analog1
 		internal TextBox TextBox2;
 		internal TextBox TextBox3;
 		internal TextBox TextBox4;
+		internal Button Button1;
+		internal Button Button2;
 	}
 }

@@ -353,6 +353,67 @@ namespace Analog1
 			form = null;
 		}
 
+		public static bool Read(string PortName)
+		{
+			return Exchange(PortName, 0x52);
+		}
+
+		public static bool Write(string PortName)
+		{
+			return Exchange(PortName, 0x57);
+		}
+
+		private static bool Exchange(string PortName, byte Command)
+		{
+			SerialPort port = new SerialPort();
+			try
+			{
+				port.PortName = PortName;
+				port.BaudRate = 9600;
+				port.ReadTimeout = 1000;
+				port.Open();
+				byte[] packet = new byte[12];
+				for (int r = 0; r <= 127; r++)
+				{
+					byte[] header = new byte[] { 0x57, checked((byte)(r * 8 / 256)), checked((byte)(r * 8 % 256)), 8 };
+					bool answered;
+					if (Command == 0x57)
+					{
+						Buffer.BlockCopy(header, 0, Module1_DataPublic.ReadData, r * 12, 4);
+						Buffer.BlockCopy(Module1_DataPublic.ReadData, r * 12, packet, 0, 12);
+						port.Write(packet, 0, 12);
+						answered = port.ReadByte() == 6;
+					}
+					else
+					{
+						port.Write(new byte[] { Command, header[1], header[2], 8 }, 0, 4);
+						for (int n = 0; n <= 11; n++)
+						{
+							packet[n] = checked((byte)port.ReadByte());
+						}
+						answered = BitConverter.ToInt32(packet, 0) == BitConverter.ToInt32(header, 0);
+						Buffer.BlockCopy(packet, 0, Module1_DataPublic.ReadData, r * 12, 12);
+					}
+					if (!answered)
+					{
+						throw new Exception("Wrong answer from the radio at address " + NUMtoHEX(r * 8));
+					}
+				}
+				return true;
+			}
+			catch (Exception ex)
+			{
+				ProjectData.SetProjectError(ex);
+				MessageBox.Show(ex.Message);
+				ProjectData.ClearProjectError();
+				return false;
+			}
+			finally
+			{
+				port.Close();
+			}
+		}
+
 		public static void WRITEMIMA()
 		{
 			if (Operators.CompareString(My.MyProject.Forms.Form1.TextBox2.Text, "", TextCompare: false) == 0)
