@@ -94,10 +94,10 @@ namespace Analog1
 						{
 							ProjectData.SetProjectError(projectError);
 							My.MyProject.Forms.Form1.DGV[1, i].Value = "";
+							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 4] = 255;
+							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 5] = 255;
+							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 6] = 255;
 							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 7] = 255;
-							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 8] = 255;
-							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 9] = 255;
-							Module1_DataPublic.ReadData[2 * (i + 1) + 5, 10] = 255;
 							ProjectData.ClearProjectError();
 							continue;
 						}
