@@ -35,8 +35,8 @@ namespace Analog1
 			int i;
 			string RXFQ;
 			string TXFQ;
-			string DOWN_HIGH;
-			string UP_LOW;
+			string RXTONE;
+			string TXTONE;
 			float RXFQ_REAL;
 			int j;
 			int k;
@@ -108,55 +108,55 @@ namespace Analog1
 				{
 					if ((Module1_DataPublic.ReadData[2 * (i + 1) + 6, 8] & 2) / 2 != 0)
 					{
-						DOWN_HIGH = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 4]);
-						UP_LOW = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 6]);
-						if (Operators.CompareString(DOWN_HIGH, "FFFF", TextCompare: false) == 0)
+						RXTONE = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 5]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 4]);
+						TXTONE = NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 7]) + NUMtoHEX(Module1_DataPublic.ReadData[2 * (i + 1) + 6, 6]);
+						if (Operators.CompareString(RXTONE, "FFFF", TextCompare: false) == 0)
 						{
 							My.MyProject.Forms.Form1.DGV[2, i].Value = "OFF";
 						}
 						else
 						{
-							if (Operators.CompareString(Strings.Left(DOWN_HIGH, 1), "0", TextCompare: false) == 0)
+							if (Operators.CompareString(Strings.Left(RXTONE, 1), "0", TextCompare: false) == 0)
 							{
-								DOWN_HIGH = Strings.Format(Conversion.Val(DOWN_HIGH) / 10.0, "0.0");
+								RXTONE = Strings.Format(Conversion.Val(RXTONE) / 10.0, "0.0");
 							}
-							else if (Operators.CompareString(Strings.Left(DOWN_HIGH, 1), "8", TextCompare: false) == 0)
+							else if (Operators.CompareString(Strings.Left(RXTONE, 1), "8", TextCompare: false) == 0)
 							{
-								DOWN_HIGH = ("D" + Strings.Mid(DOWN_HIGH, 2, 3) + "N").Replace(" ", "");
+								RXTONE = ("D" + Strings.Mid(RXTONE, 2, 3) + "N").Replace(" ", "");
 							}
-							else if (Operators.CompareString(Strings.Left(DOWN_HIGH, 1), "C", TextCompare: false) == 0)
+							else if (Operators.CompareString(Strings.Left(RXTONE, 1), "C", TextCompare: false) == 0)
 							{
-								DOWN_HIGH = ("D" + Strings.Mid(DOWN_HIGH, 2, 3) + "I").Replace(" ", "");
+								RXTONE = ("D" + Strings.Mid(RXTONE, 2, 3) + "I").Replace(" ", "");
 							}
 							else
 							{
-								DOWN_HIGH = Strings.Format(Conversion.Val(DOWN_HIGH) / 10.0, "0.0");
+								RXTONE = Strings.Format(Conversion.Val(RXTONE) / 10.0, "0.0");
 							}
-							My.MyProject.Forms.Form1.DGV[2, i].Value = DOWN_HIGH;
+							My.MyProject.Forms.Form1.DGV[2, i].Value = RXTONE;
 						}
-						if (Operators.CompareString(UP_LOW, "FFFF", TextCompare: false) == 0)
+						if (Operators.CompareString(TXTONE, "FFFF", TextCompare: false) == 0)
 						{
 							My.MyProject.Forms.Form1.DGV[4, i].Value = "OFF";
 						}
 						else
 						{
-							if (Operators.CompareString(Strings.Left(UP_LOW, 1), "0", TextCompare: false) == 0)
+							if (Operators.CompareString(Strings.Left(TXTONE, 1), "0", TextCompare: false) == 0)
 							{
-								UP_LOW = Strings.Format(Conversion.Val(UP_LOW) / 10.0, "0.0");
+								TXTONE = Strings.Format(Conversion.Val(TXTONE) / 10.0, "0.0");
 							}
-							else if (Operators.CompareString(Strings.Left(UP_LOW, 1), "8", TextCompare: false) == 0)
+							else if (Operators.CompareString(Strings.Left(TXTONE, 1), "8", TextCompare: false) == 0)
 							{
-								UP_LOW = ("D" + Strings.Mid(UP_LOW, 2, 3) + "N").Replace(" ", "");
+								TXTONE = ("D" + Strings.Mid(TXTONE, 2, 3) + "N").Replace(" ", "");
 							}
-							else if (Operators.CompareString(Strings.Left(UP_LOW, 1), "C", TextCompare: false) == 0)
+							else if (Operators.CompareString(Strings.Left(TXTONE, 1), "C", TextCompare: false) == 0)
 							{
-								UP_LOW = ("D" + Strings.Mid(UP_LOW, 2, 3) + "I").Replace(" ", "");
+								TXTONE = ("D" + Strings.Mid(TXTONE, 2, 3) + "I").Replace(" ", "");
 							}
 							else
 							{
-								UP_LOW = Strings.Format(Conversion.Val(UP_LOW) / 10.0, "0.0");
+								TXTONE = Strings.Format(Conversion.Val(TXTONE) / 10.0, "0.0");
 							}
-							My.MyProject.Forms.Form1.DGV[4, i].Value = UP_LOW;
+							My.MyProject.Forms.Form1.DGV[4, i].Value = TXTONE;
 						}
 					}
 					else
