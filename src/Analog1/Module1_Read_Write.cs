@@ -39,7 +39,6 @@ namespace Analog1
 			string TXTONE;
 			float RXFQ_REAL;
 			int j;
-			int k;
 			int rowMax = My.MyProject.Forms.Form1.DGV.Rows.Count - 1;
 			for (i = 0; i <= rowMax; i++)
 			{
@@ -56,8 +55,7 @@ namespace Analog1
 						RXFQ_REAL = (float)(Conversion.Val(RXFQ) / 1E+05);
 						if (!(Module1_Setting.RXFQMin < RXFQ_REAL & RXFQ_REAL < Module1_Setting.RXFQMax))
 						{
-							k = Module1_Setting.Com1Max - 1;
-							for (j = 0; j <= k; j++)
+							for (j = 0; j <= Module1_Setting.Com1Max - 1; j++)
 							{
 								My.MyProject.Forms.Form1.ComboBox1.SelectedIndex = j;
 								if (Module1_Setting.RXFQMin < Conversion.Val(RXFQ) / 1E+05 & Conversion.Val(RXFQ) / 1E+05 < Module1_Setting.RXFQMax)
@@ -350,7 +348,6 @@ namespace Analog1
 				form.ComboBox12.SelectedIndex = Module1_DataPublic.ReadData[125, 9];
 				ProjectData.ClearProjectError();
 			}
-			form = null;
 		}
 
 		public static bool Read(string PortName)
@@ -434,15 +431,13 @@ namespace Analog1
 			else
 			{
 				MIMACLEAR = false;
-				int num2 = Strings.Len(My.MyProject.Forms.Form1.TextBox2.Text);
 				checked
 				{
-					for (int i = 1; i <= num2; i++)
+					for (int i = 1; i <= Strings.Len(My.MyProject.Forms.Form1.TextBox2.Text); i++)
 					{
 						Module1_DataPublic.ReadData[123, 3 + i] = (byte)Module1_ZFile.MCodeWRITE(Strings.Mid(My.MyProject.Forms.Form1.TextBox2.Text, i, 1));
 					}
-					int num3 = Strings.Len(My.MyProject.Forms.Form1.TextBox2.Text) + 1;
-					for (int j = num3; j <= 8; j++)
+					for (int j = Strings.Len(My.MyProject.Forms.Form1.TextBox2.Text) + 1; j <= 8; j++)
 					{
 						Module1_DataPublic.ReadData[123, 3 + j] = 255;
 					}
@@ -461,10 +456,9 @@ namespace Analog1
 					Module1_DataPublic.ReadData[126, 5] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(text, 5, 2))));
 					Module1_DataPublic.ReadData[126, 6] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(text, 3, 2))));
 					Module1_DataPublic.ReadData[126, 7] = checked((byte)Math.Round(Conversion.Val("&H" + Strings.Mid(text, 1, 2))));
-					int num = Strings.Len(My.MyProject.Forms.Form1.TextBox3.Text);
 					checked
 					{
-						for (int i = 1; i <= num; i++)
+						for (int i = 1; i <= Strings.Len(My.MyProject.Forms.Form1.TextBox3.Text); i++)
 						{
 							Module1_DataPublic.ReadData[126, 7 + i] = (byte)Module1_ZFile.MCodeWRITE(Strings.Mid(My.MyProject.Forms.Form1.TextBox3.Text, i, 1));
 						}
@@ -477,10 +471,9 @@ namespace Analog1
 					Module1_DataPublic.ReadData[126, 5] = 255;
 					Module1_DataPublic.ReadData[126, 6] = 255;
 					Module1_DataPublic.ReadData[126, 7] = 255;
-					int num2 = Strings.Len(My.MyProject.Forms.Form1.TextBox3.Text);
 					checked
 					{
-						for (int j = 1; j <= num2; j++)
+						for (int j = 1; j <= Strings.Len(My.MyProject.Forms.Form1.TextBox3.Text); j++)
 						{
 							Module1_DataPublic.ReadData[126, 7 + j] = byte.MaxValue;
 						}
